@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Apache_Blade_Rotate : MonoBehaviour {
+
+	public float speed;
+	
+	// Update is called once per frame
+	void Update () {
+		Vector3 Diff = transform.localEulerAngles;
+		// Spins about local Y by speed degrees per second, independent of frame rate.
+		Diff.y +=speed * Time.deltaTime;
+		transform.localEulerAngles = Diff;
+	
+	}
+}

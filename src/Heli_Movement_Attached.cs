@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Heli_Movement_Attached : MonoBehaviour {
+	
+	public float Speed = -2;
+	
+	void Update () {
+		// The default Speed of -2 cancels the negated forward, giving a speed of 2 units per
+		// second.
+		transform.Translate(-transform.forward*Speed*Time.deltaTime);
+	
+	}
+}
