@@ -72,11 +72,11 @@ void Explode_Now(){
 	}
 
 void Mission_Success(){
+		MM.Increase_Money(Money_Reward);
 		GM.levelComplete();
 	}
 
 	void Mission_Failed(){
-		MM.Increase_Money(Money_Reward);
 		GM.GameOverFunc ();
 	}
 
