@@ -86,3 +86,38 @@ public class GameFlowTests : SceneTest {
         Assert.Contains("developer", Application.openedURL);
     }
 }
+
+public class LevelStartTests : SceneTest {
+    static levelManager Levels(bool respawn) {
+        levelManager levels = Add<levelManager>();
+        levels.Levels = new GameObject[] { Obj("Level1", active: false), Obj("Level2", active: false) };
+        levels.spawningPoints = new GameObject[] { Obj("Spawn1"), Obj("Spawn2") };
+        levels.spawningPoints[1].transform.position = new Vector3(5, 0, 7);
+        levels.spawningPoints[1].transform.eulerAngles = new Vector3(0, 90, 0);
+        levels.Player = Obj("Player");
+        levels.respawnPlayer = respawn;
+        return levels;
+    }
+
+    [Fact]
+    public void TheSavedLevelIsOnAndThePlayerSpawnsAtItsPoint() {
+        Preferences.Instance.Level = 2;
+        levelManager levels = Levels(true);
+        Run(0.1f);
+        Assert.False(levels.Levels[0].activeSelf);
+        Assert.True(levels.Levels[1].activeSelf);
+        Transform player = levels.Player.transform;
+        Assert.Equal(new Vector3(5, 0, 7), player.position);
+        Assert.Equal(0, player.eulerAngles.y, 3);
+        Run(0.1f);
+        Assert.Equal(90, player.eulerAngles.y, 3);
+    }
+
+    [Fact]
+    public void WithoutRespawnThePlayerStays() {
+        levelManager levels = Levels(false);
+        Run(0.3f);
+        Assert.True(levels.Levels[0].activeSelf);
+        Assert.Equal(new Vector3(0, 0, 0), levels.Player.transform.position);
+    }
+}

@@ -24,6 +24,15 @@ public abstract class SceneTest {
         return Obj(name ?? typeof(T).Name).AddComponent<T>();
     }
 
+    protected static Text Label(bool active = true) {
+        return Obj("Label", active: active).AddComponent<Text>();
+    }
+
+    /// <summary>A collider as the physics engine hands it to OnTriggerEnter.</summary>
+    protected static Collider Hit(string name, string tag = "Untagged") {
+        return Obj(name, tag).AddComponent<BoxCollider>();
+    }
+
     /// <summary>Steps frames of 0.1 s until the given time has passed.</summary>
     protected static void Run(float seconds) {
         for (float t = 0; t < seconds; t += 0.1f) {
@@ -44,7 +53,7 @@ public abstract class SceneTest {
 
     protected static Money_Manager Money() {
         Money_Manager mm = Add<Money_Manager>();
-        mm.T_Player_Money = Add<Text>();
+        mm.T_Player_Money = Label();
         return mm;
     }
 
