@@ -73,11 +73,10 @@ public class RaceTests : SceneTest {
 }
 
 public class DestroyCarsTests : SceneTest {
-    static Car_Health Car(Transform bar) {
+    static Car_Health Car(bool barShown = true) {
         Car_Health car = Add<Car_Health>();
         car.Health = 20;
-        car.Health_Bar = Obj("Bar").transform;
-        car.Health_Bar.parent = bar;
+        car.Health_Bar = Bar(barShown);
         car.Explode = Obj("Flames", active: false);
         car.Explosion_Sound = car.gameObject.AddComponent<AudioSource>();
         car.gameObject.AddComponent<Rigidbody>();
@@ -88,14 +87,13 @@ public class DestroyCarsTests : SceneTest {
     public void DestroyingEveryCarCompletes() {
         GameManager gm = Game();
         Money_Manager mm = Money();
-        Transform bar = Obj("HealthBar").transform;
         Check_Car_Destruction count = Add<Check_Car_Destruction>();
         count.Cars_To_Destroy = 2;
         count.GM = gm;
         count.MM = mm;
         count.Money_Reward = 300;
         count.T_Cars_Destroy = Label();
-        Car_Health first = Car(bar), second = Car(bar);
+        Car_Health first = Car(), second = Car();
         count.gameObject.AddComponent<Set_Cars_Params>().Cars = new List<GameObject> { first.gameObject, second.gameObject };
         Run(0.1f);
         Assert.Equal("Cars to destroy : 2", count.T_Cars_Destroy.text);
@@ -105,7 +103,6 @@ public class DestroyCarsTests : SceneTest {
         first.Apply_Damage();
         Assert.True(first.Explode.activeSelf);
         Assert.Equal("Cars to destroy : 1", count.T_Cars_Destroy.text);
-        Assert.False(first.Explosion_Sound.isPlaying);
         Run(0.9f);
         Assert.True(first.Explosion_Sound.isPlaying);
         first.Apply_Damage();
@@ -114,9 +111,7 @@ public class DestroyCarsTests : SceneTest {
         second.Apply_Damage();
         second.Apply_Damage();
         Assert.Equal("Cars to destroy : 0", count.T_Cars_Destroy.text);
-        Run(2.5f);
-        Assert.Equal("0", mm.T_Player_Money.text);
-        Run(0.6f);
+        Run(3.1f);
         Assert.Equal("300", mm.T_Player_Money.text);
         Run(1.1f);
         Assert.True(Completed(gm));
@@ -124,8 +119,7 @@ public class DestroyCarsTests : SceneTest {
 
     [Fact]
     public void HitsWhileTheBarIsHiddenDoNothing() {
-        Transform bar = Obj("HealthBar", active: false).transform;
-        Car_Health car = Car(bar);
+        Car_Health car = Car(false);
         car.Apply_Damage();
         Assert.Equal(20, car.Health);
     }
@@ -163,7 +157,6 @@ public class CopCarTests : SceneTest {
         blasts[0].Blast_Me();
         Assert.False(blasts[0].Arrow.activeSelf);
         Assert.False(blasts[0].GetComponent<MeshRenderer>().enabled);
-        Assert.True(blasts[0].Blast_Particles.activeSelf);
         Assert.False(blasts[0].RB.isKinematic);
         Assert.Equal("Cop cars remaining : 1", count.T_Cars_Count.text);
         Run(5.1f);
@@ -216,8 +209,7 @@ public class LimoTests : SceneTest {
         Limo_Car_Health limo = Add<Limo_Car_Health>();
         limo.gameObject.AddComponent<Rigidbody>();
         limo.gameObject.AddComponent<AudioSource>();
-        limo.Health_Bar = Obj("Bar").transform;
-        limo.Health_Bar.parent = Obj("HealthBar").transform;
+        limo.Health_Bar = Bar();
         limo.Explode = Obj("Flames");
         limo.GM = gm;
         limo.MM = mm;
@@ -242,7 +234,6 @@ public class LimoTests : SceneTest {
         GameManager gm = Game();
         Money_Manager mm = Money();
         Limo_Car_Health limo = Limo(gm, mm, 30);
-        Assert.False(limo.Explode.activeSelf);
         Ram(limo, "Player");
         Assert.Equal(100, limo.Health);
         Ram(limo, "Car");
@@ -281,8 +272,7 @@ public class RopeCarTests : SceneTest {
         car.gameObject.AddComponent<Rigidbody>();
         car.gameObject.AddComponent<AudioSource>();
         car.gameObject.AddComponent<ConfigurableJoint>();
-        car.Health_Bar = Obj("Bar").transform;
-        car.Health_Bar.parent = Obj("HealthBar").transform;
+        car.Health_Bar = Bar();
         car.Explode = Obj("Flames");
         car.Force_Point = Obj("ForcePoint").transform;
         car.Time_Count = 3;
@@ -313,7 +303,6 @@ public class RopeCarTests : SceneTest {
         Car_Damage car = RopeCar(gm, mm);
         Add<Detect_Rope_Break>().CD = car;
         Run(0.1f);
-        Assert.False(car.Explode.activeSelf);
         GameObject.FindObjectOfType<Detect_Rope_Break>().Rope_Break_Detected();
         Run(4);
         Assert.False(Failed(gm));

@@ -28,6 +28,13 @@ public abstract class SceneTest {
         return Obj("Label", active: active).AddComponent<Text>();
     }
 
+    /// <summary>A health bar, whose parent shows or hides it.</summary>
+    protected static Transform Bar(bool shown = true) {
+        Transform bar = Obj("Bar").transform;
+        bar.parent = Obj("HealthBar", active: shown).transform;
+        return bar;
+    }
+
     /// <summary>A collider as the physics engine hands it to OnTriggerEnter.</summary>
     protected static Collider Hit(string name, string tag = "Untagged") {
         return Obj(name, tag).AddComponent<BoxCollider>();

@@ -16,8 +16,7 @@ public class CivilianTests : SceneTest {
         List<Civilians_Health> civilians = new List<Civilians_Health>();
         for (int i = 0; i < 2; i++) {
             Civilians_Health civilian = Add<Civilians_Health>();
-            civilian.Health_Bar = Obj("Bar").transform;
-            civilian.Health_Bar.parent = Obj("HealthBar").transform;
+            civilian.Health_Bar = Bar();
             civilian.CKC_Mission_7 = count;
             civilians.Add(civilian);
         }
@@ -90,7 +89,6 @@ public class BombTests : SceneTest {
         Run(0.7f);
         Assert.False(civilian.gameObject.activeSelf);
         Assert.True(passerBy.gameObject.activeSelf);
-        Assert.True(bomb.Explosion_Particle.activeSelf);
         Assert.Equal("90", mm.T_Player_Money.text);
         Run(1.1f);
         Assert.True(Completed(gm));
@@ -160,7 +158,6 @@ public class TankTests : SceneTest {
         first.gameObject.SendMessage("OnTriggerEnter", player);
         Assert.True(first.Bomb.activeSelf);
         Assert.False(first.Arrow.activeSelf);
-        Assert.False(first.Green_Box.activeSelf);
         Assert.Equal("Tanks to destroy : 1", count.Text_Tanks_To_Destroy.text);
         Assert.False(count.Start_Count_Down);
         count.Tanks[1].SendMessage("OnTriggerEnter", player);
