@@ -52,7 +52,7 @@ namespace UnityEngine {
 				if (c.Target != null) Object.Remove (c.Target) ;
 				else if (c.Routine == null){
 					if (c.Owner) Send (c.Owner , c.Method) ;
-				}else if (c.Owner && c.Owner.gameObject.activeInHierarchy) Resume (c) ;
+				}else if (c.Owner) Resume (c) ;
 			}
 		}
 
@@ -185,10 +185,11 @@ namespace UnityEngine {
 		public Collider collider { get { return GetComponent<Collider> () ; } }
 		public AudioSource audio { get { return GetComponent<AudioSource> () ; } }
 
-		/// <summary>Switching on wakes the scripts that have not woken yet, here and below.</summary>
+		/// <summary>Switching on wakes the scripts that have not woken yet, here and below; switching off stops their coroutines.</summary>
 		public void SetActive (bool value) {
 			activeSelf = value ;
 			if (value) Engine.Wake (this) ;
+			else Engine.Calls.RemoveAll (c => c.Routine != null && !c.Owner.gameObject.activeInHierarchy) ;
 		}
 
 		public T GetComponent<T> () where T : Component {
@@ -331,10 +332,6 @@ namespace UnityEngine {
 		public static Vector3 operator - (Vector3 a , Vector3 b) { return new Vector3 (a.x - b.x , a.y - b.y , a.z - b.z) ; }
 		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x , -a.y , -a.z) ; }
 		public static Vector3 operator * (Vector3 a , float d) { return new Vector3 (a.x * d , a.y * d , a.z * d) ; }
-
-		public override string ToString () {
-			return "(" + x.ToString ("F1") + ", " + y.ToString ("F1") + ", " + z.ToString ("F1") + ")" ;
-		}
 	}
 
 	/// <summary>A rotation; Euler angles in degrees applied z, then x, then y, as in Unity.</summary>
