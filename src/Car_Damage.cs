@@ -22,7 +22,8 @@ public class Car_Damage : MonoBehaviour {
 	private bool Is_Live = true;
 
 	void Start () {
-		// Starts attached, and the countdown runs until Detect_Rope_Break clears isAttached.
+		// Starts attached, and the countdown runs until Detect_Rope_Break or a failure clears
+		// isAttached.
 		isAttached = true;
 		Explode.SetActive (false);
 	}
@@ -77,6 +78,7 @@ void Mission_Success(){
 	}
 
 	void Mission_Failed(){
+		isAttached = false;
 		GM.GameOverFunc ();
 	}
 

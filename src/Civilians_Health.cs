@@ -16,7 +16,8 @@ public class Civilians_Health : MonoBehaviour {
 			// Each hit removes 50 of 100, so two hits kill; bar x is Health/100.
 			Health_Bar.localScale = new Vector3(Health*0.01f , 1 , 1) ;
 			
-			if (Health <= 0) {
+			if (Health <= 0 && !Counted) {
+				Counted = true ;
 				CKC_Mission_7.One_Civilian_Killed () ;
 				Invoke ("Disable_Me" , 0.1f) ;
 			}

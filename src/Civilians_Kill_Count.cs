@@ -14,10 +14,12 @@ public class Civilians_Kill_Count : MonoBehaviour {
 	public void One_Civilian_Killed () {
 		if (Civilians_To_Kill > 0)
 			Civilians_To_Kill-- ;
+		else
+			return ;
 		
 		Civilians_Text.text = "Civilians to Kill : " + Civilians_To_Kill.ToString () ;
 		
-		// Pays the reward and ends the level as soon as the remaining count is zero or less.
+		// Pays the reward and ends the level once, when the last civilian to kill is killed.
 		if (Civilians_To_Kill <= 0) {
 			MM.Increase_Money (Money_Reward) ;
 			GM.levelComplete () ;

@@ -55,6 +55,7 @@ public class Final_Manager : MonoBehaviour {
             if ((int)T_Count_Down == 0)
             {
                 GM.GameOverFunc();
+                enabled = false;
             }
         }
         else

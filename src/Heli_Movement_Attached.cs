@@ -6,8 +6,8 @@ public class Heli_Movement_Attached : MonoBehaviour {
 	
 	void Update () {
 		// The default Speed of -2 cancels the negated forward, giving a speed of 2 units per
-		// second.
-		transform.Translate(-transform.forward*Speed*Time.deltaTime);
+		// second along its own forward.
+		transform.Translate(-transform.forward*Speed*Time.deltaTime, Space.World);
 	
 	}
 }

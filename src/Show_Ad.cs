@@ -32,7 +32,9 @@ public class Show_Ad : MonoBehaviour {
 		if (Admob.interstitial.IsLoaded ()){
 			Admob.interstitial.Show () ;
 			if (Admob.interstitial != null){
-				Admob.interstitial.Destroy () ;
+				// Destroyed once the player closes it, as destroying it now would close it.
+				InterstitialAd Shown = Admob.interstitial ;
+				Shown.OnAdClosed += delegate { Shown.Destroy () ; } ;
 			}
 			// Requests the next interstitial right after showing one.
 			Load_Ad () ;

@@ -64,6 +64,20 @@ public class TPSA_AI_Sounds : MonoBehaviour {
                     SelectedSound = FootstepsForest[Random.Range(0, FootstepsForest.Length)];
                 }
                 break;
+            
+            case "Dirty":
+                if (FootstepsDirty.Length > 0)
+                {
+                    SelectedSound = FootstepsDirty[Random.Range(0, FootstepsDirty.Length)];
+                }
+                break;
+            
+            case "Gravel":
+                if (FootstepsGravel.Length > 0)
+                {
+                    SelectedSound = FootstepsGravel[Random.Range(0, FootstepsGravel.Length)];
+                }
+                break;
 		}
 		return SelectedSound;
 	}

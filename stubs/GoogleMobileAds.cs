@@ -1,5 +1,7 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api), an ad service that can't run
-// here: an interstitial loads at once, shows by printing, and never reaches the network.
+// here: an interstitial loads at once, shows by printing, closes when the host says so, and
+// never reaches the network.
+using System ;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api {
@@ -27,6 +29,13 @@ namespace GoogleMobileAds.Api {
 			Debug.Log ("Interstitial ad shown: " + adUnitId) ;
 			shown = true ;
 			loaded = false ;
+		}
+
+		public event EventHandler<EventArgs> OnAdClosed ;
+
+		/// <summary>The player closes the shown ad.</summary>
+		public void Close () {
+			if (shown && OnAdClosed != null) OnAdClosed (this , EventArgs.Empty) ;
 		}
 
 		public void Destroy () {

@@ -273,6 +273,8 @@ namespace UnityEngine {
 		}
 	}
 
+	public enum Space { World , Self }
+
 	public class Transform : Component {
 		internal List<Transform> children = new List<Transform> () ;
 		Transform parentTransform ;
@@ -301,9 +303,9 @@ namespace UnityEngine {
 
 		public Vector3 forward { get { return rotation * Vector3.forward ; } }
 
-		/// <summary>Moves along the given direction in local space.</summary>
-		public void Translate (Vector3 translation) {
-			position += rotation * translation ;
+		/// <summary>Moves along the given direction, in local space unless World is given.</summary>
+		public void Translate (Vector3 translation , Space relativeTo = Space.Self) {
+			position += relativeTo == Space.World ? translation : rotation * translation ;
 		}
 
 		public void LookAt (Transform target) {

@@ -291,7 +291,11 @@ public class RopeCarTests : SceneTest {
         Car_Damage car = RopeCar(gm, mm);
         Run(1.5f);
         Assert.Equal("Time Remaining : 1", car.T_Counter.text);
-        Run(2.1f);
+        Run(0.7f);
+        float left = car.Time_Count;
+        Run(0.5f);
+        Assert.Equal(left, car.Time_Count);
+        Run(1);
         Assert.True(Failed(gm));
         Assert.Equal("0", mm.T_Player_Money.text);
     }
@@ -367,12 +371,17 @@ public class CopCarEscapeTests : SceneTest {
     [Fact]
     public void StayingInTheRedAreaEndsTheGame() {
         GameManager gm = Game();
-        Final_Manager final = Escape(gm, Money());
+        Money_Manager mm = Money();
+        Final_Manager final = Escape(gm, mm);
         final.isAllowed = true;
         final.Swap_Car_Visual();
         Run(2);
         Assert.False(Failed(gm));
-        Run(1.5f);
+        Run(0.2f);
+        Add<Area_Trigger>().FM = final;
+        GameObject.FindObjectOfType<Area_Trigger>().gameObject.SendMessage("OnTriggerExit", Hit("CarCollider", "Car_Colliders"));
+        Run(1.3f);
         Assert.True(Failed(gm));
+        Assert.Equal("0", mm.T_Player_Money.text);
     }
 }

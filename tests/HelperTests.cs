@@ -66,6 +66,8 @@ public class HelperTests : SceneTest {
         setup.Objects_Enable = new List<GameObject> { Obj("Shown", active: false) };
         setup.Objects_Disable = new List<GameObject> { Obj("Hidden") };
         Heli_Movement_Attached heli = Add<Heli_Movement_Attached>();
+        Heli_Movement_Attached turned = Add<Heli_Movement_Attached>();
+        turned.transform.rotation = Quaternion.Euler(0, 90, 0);
         Run(0.2f);
         Assert.False(setup.Objects_Enable[0].activeSelf);
         Assert.True(setup.Objects_Disable[0].activeSelf);
@@ -73,5 +75,6 @@ public class HelperTests : SceneTest {
         Assert.True(setup.Objects_Enable[0].activeSelf);
         Assert.False(setup.Objects_Disable[0].activeSelf);
         Assert.Equal(0.8f, heli.transform.position.z, 3);
+        Assert.Equal(0.8f, turned.transform.position.x, 3);
     }
 }

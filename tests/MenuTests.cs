@@ -116,6 +116,8 @@ public class MenuTests : SceneTest {
         ad.BG_Music = Add<AudioSource>();
         Run(0.1f);
         Assert.True(first.shown);
+        Assert.False(first.destroyed);
+        first.Close();
         Assert.True(first.destroyed);
         Assert.True(Admob.interstitial.IsLoaded());
         Assert.True(ad.blackImage.activeSelf);

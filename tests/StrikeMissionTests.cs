@@ -25,6 +25,7 @@ public class CivilianTests : SceneTest {
         civilians[0].Apply_Damage_By_Gun();
         Assert.Equal(0.5f, civilians[0].Health_Bar.localScale.x);
         civilians[0].Apply_Damage_By_Gun();
+        civilians[0].Apply_Damage_By_Gun();
         Assert.Equal("Civilians to Kill : 1", count.Civilians_Text.text);
         Run(0.2f);
         Assert.False(civilians[0].gameObject.activeSelf);
