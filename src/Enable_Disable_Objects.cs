@@ -7,7 +7,7 @@ public class Enable_Disable_Objects : MonoBehaviour {
 	public List<GameObject> Objects_Disable ;
 
 	void Start () {
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep ;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep ;
 		// Switches the listed objects on and off 0.2 s after Start, once every Start in the scene has run.
 		Invoke ("Set_Now" , 0.2f) ;
 	}

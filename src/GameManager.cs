@@ -9,8 +9,7 @@ public class GameManager : MonoBehaviour {
     public GameObject nextButton;
     public GameObject moreFunDial;
     void Start () {
-        // -1 is SleepTimeout.NeverSleep, so the screen stays on during play.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Time scale and audio pause carry across scene loads, and the pause, level-complete and
         // game-over screens leave them at 0 and paused.
         Time.timeScale = 1;

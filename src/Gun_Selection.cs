@@ -24,7 +24,7 @@ public class Gun_Selection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		Selected_Gun = PlayerPrefs.GetInt ("Weapon_Type" , 0)  ;
 		Player_Money = PlayerPrefs.GetInt ("Player_Money" , 0) ;
