@@ -28,7 +28,7 @@ public class Car_Health : MonoBehaviour {
 		if (Health <= 0 && Is_Live) {
 			Enable_Flames () ;
 			Invoke ("Enable_Explosion" , 0.8f) ;
-			CCD.One_Car_Destroyoed () ;
+			CCD.One_Car_Destroyed () ;
 			Is_Live = false ;
 		}
 	}

@@ -12,7 +12,7 @@ public class Check_Car_Destruction : MonoBehaviour {
 		T_Cars_Destroy.text = "Cars to destroy : " + Cars_To_Destroy.ToString () ;
 	}
 	
-	public void One_Car_Destroyoed () {
+	public void One_Car_Destroyed () {
 		// The counter stops at zero. Only the hit that reaches zero schedules completion 3 s
 		// later.
 		if (Cars_To_Destroy > 0) {

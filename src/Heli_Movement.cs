@@ -7,7 +7,7 @@ public class Heli_Movement : MonoBehaviour {
 	public GameObject Helicopter_Original;
 	public GameObject Helicopter_Wrecked;
 	
-	public bool goStreight;
+	public bool goStraight;
 	
 	public Text T_End_Text;
 
@@ -28,12 +28,12 @@ public class Heli_Movement : MonoBehaviour {
 		// into a physics body.
 		GetComponent<BoxCollider> ().isTrigger = true;
 		
-		goStreight = true;
+		goStraight = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(goStreight){
+		if(goStraight){
 			transform.Translate(Vector3.forward*Speed*Time.deltaTime);}
 		else{
 			// After CheckPoint it climbs along local up at 30% of Speed.
@@ -45,7 +45,7 @@ public class Heli_Movement : MonoBehaviour {
 			
 			// Trigger objects are told apart by name, not by tag.
 			if (C.name == "CheckPoint") {
-				goStreight = false;
+				goStraight = false;
 			} else if(C.name=="Bomb"){
 				
 				Conclusion(0);
