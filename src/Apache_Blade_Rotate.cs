@@ -6,10 +6,10 @@ public class Apache_Blade_Rotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 Diff = transform.localEulerAngles;
+		Vector3 lRot = transform.localEulerAngles;
 		// Spins about local Y by speed degrees per second, independent of frame rate.
-		Diff.y +=speed * Time.deltaTime;
-		transform.localEulerAngles = Diff;
+		lRot.y +=speed * Time.deltaTime;
+		transform.localEulerAngles = lRot;
 	
 	}
 }

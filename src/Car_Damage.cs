@@ -60,9 +60,9 @@ void Explode_Now(){
 			}
 		
 		if (Health_Bar) {
-    		Vector3 _s = Health_Bar.localScale;
-			_s.x = Health * 0.01f;
-			Health_Bar.localScale = _s;
+    		Vector3 lScale = Health_Bar.localScale;
+			lScale.x = Health * 0.01f;
+			Health_Bar.localScale = lScale;
 		}
 
 		if (Health <= 0 && Is_Live) {

@@ -42,10 +42,10 @@ public class Limo_Car_Health : MonoBehaviour {
 			}
 
 		if (Health_Bar) {
-			Vector3 _s = Health_Bar.localScale;
+			Vector3 lScale = Health_Bar.localScale;
 			// Bar width is Health/100, so 45 health gives an x-scale of 0.45.
-			_s.x = Health * 0.01f;
-			Health_Bar.localScale = _s;
+			lScale.x = Health * 0.01f;
+			Health_Bar.localScale = lScale;
 		}
 
 		if (Health <= 0 && Is_Live) {
