@@ -3,12 +3,12 @@ public class Area_Trigger : UnityEngine.MonoBehaviour {
     public Final_Manager FM;
     private void OnTriggerEnter(UnityEngine.Collider C)
     {
-        UnityEngine.MonoBehaviour.print("Enter : "+C.collider.tag);
+        print("Enter : "+C.collider.tag);
     }
 
     private void OnTriggerExit(UnityEngine.Collider C)
     {
-        UnityEngine.MonoBehaviour.print("Exit : " + C.collider.tag);
+        print("Exit : " + C.collider.tag);
         // Leaving this trigger with a Car_Colliders object marks the player safe, while entering
         // only logs.
         if(C.collider.tag=="Car_Colliders"){
